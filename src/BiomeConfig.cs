@@ -1,0 +1,6 @@
+using Big;
+
+public class BiomeConfig {
+
+    public BigDouble BlockReward;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SceneLoader : MonoBehaviour {
+
+    public static SceneLoader Instance;
+
+    protected void Awake() {
+        Instance = this;
+    }
+}
