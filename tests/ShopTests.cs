@@ -10,13 +10,16 @@ public class ShopTests {
     private readonly PlayerData player = PlayerData.Instance;
     private readonly GemToGoldBoosterRunner packs = Singleton<GemToGoldBoosterRunner>.Instance;
     private readonly NotEnoughGemsRunner notEnoughGems = Singleton<NotEnoughGemsRunner>.Instance;
-    private readonly string savePath = Path.Combine(Path.GetTempPath(), "shop-tests-save.json");
+    private readonly string savePath = Path.GetTempPath() + "shop-tests-save.json";
+    private readonly StringWriter log = new StringWriter();
 
     public ShopTests() {
         player.Gems.Value = 0;
         player.Coins.Value = 0;
         player.LifetimeChunk.Value = 0;
         notEnoughGems.GemsMissing.Value = 0;
+        Array.Clear(player.Boosters);
+        Console.SetOut(log);
         File.Delete(savePath);
         PersistentSingleton<MainSaver>.Instance.SavePath = savePath;
     }
@@ -49,8 +52,6 @@ public class ShopTests {
 
     [Fact]
     public void BuyingACoinPackTradesGemsForCoinsOnlyWhenAffordable() {
-        var log = new StringWriter();
-        Console.SetOut(log);
         player.Gems.Value = 60;
         CoinButtons.OnSetCurrentToMedium();
         CoinButtons.OnBuyCurrentGemToGoldBooster();
@@ -109,17 +110,17 @@ public class ShopTests {
     [Fact]
     public void BuyingAGemBoosterTradesGemsForItOnlyWhenAffordable() {
         player.Gems.Value = 100;
-        var owned = player.Boosters[(int)BoosterEnum.ShardMultiplier];
         GemButtons.SetCurrentBoosterToRelicMult();
         GemPopup.OnBuyClicked();
 
         Assert.Equal(20, player.Gems.Value);
-        Assert.Equal(owned + 1, player.Boosters[(int)BoosterEnum.ShardMultiplier]);
+        Assert.Equal(1, player.Boosters[(int)BoosterEnum.ShardMultiplier]);
+        Assert.Contains("ShardMultiplier (boosters)", log.ToString());
         Assert.Contains("\"Gems\":20", File.ReadAllText(savePath));
 
         GemPopup.OnBuyClicked();
         Assert.Equal(20, player.Gems.Value);
-        Assert.Equal(owned + 1, player.Boosters[(int)BoosterEnum.ShardMultiplier]);
+        Assert.Equal(1, player.Boosters[(int)BoosterEnum.ShardMultiplier]);
         Assert.Equal(60, notEnoughGems.GemsMissing.Value);
     }
 
