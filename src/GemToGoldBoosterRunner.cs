@@ -54,26 +54,26 @@ public class GemToGoldBoosterRunner : Singleton<GemToGoldBoosterRunner> {
         var sceneLoader = SceneLoader.Instance;
         // Rewards scale with the biome of the player's lifetime chunk, so every pack reward
         // updates when the player reaches a new chunk.
-        var CurrentBiomeConfig = PlayerData.Instance.LifetimeChunk
+        var currentBiomeConfig = PlayerData.Instance.LifetimeChunk
             .Select((chunk) => Singleton<EconomyHelpers>.Instance.GetBiomeConfig(chunk))
             .TakeUntilDestroy(sceneLoader)
             .ToReadOnlyReactiveProperty();
 
         // Reward is block reward times the small multiplier, floored at the small minimum; e.g.
         // block reward 100, multiplier 50, minimum 10000 gives 10000.
-        SmallBoosterReward = CurrentBiomeConfig
+        SmallBoosterReward = currentBiomeConfig
             .Select((biome) => biome.BlockReward * PersistentSingleton<GameSettings>.Instance.GemToGoldSmallMultiplier)
             .Select(reward => BigDouble.Max(reward, PersistentSingleton<GameSettings>.Instance.GemToGoldSmallMinReward))
             .TakeUntilDestroy(sceneLoader)
             .ToReadOnlyReactiveProperty();
 
-        MediumBoosterReward = CurrentBiomeConfig
+        MediumBoosterReward = currentBiomeConfig
             .Select((biome) => biome.BlockReward * PersistentSingleton<GameSettings>.Instance.GemToGoldMediumMultiplier)
             .Select(reward => BigDouble.Max(reward, PersistentSingleton<GameSettings>.Instance.GemToGoldMediumMinReward))
             .TakeUntilDestroy(sceneLoader)
             .ToReadOnlyReactiveProperty();
 
-        LargeBoosterReward = CurrentBiomeConfig
+        LargeBoosterReward = currentBiomeConfig
             .Select((biome) => biome.BlockReward * PersistentSingleton<GameSettings>.Instance.GemToGoldLargeMultiplier)
             .Select(reward => BigDouble.Max(reward, PersistentSingleton<GameSettings>.Instance.GemToGoldLargeMinReward))
             .TakeUntilDestroy(sceneLoader)
