@@ -16,7 +16,6 @@ public class UIGemToGoldBoosterPopupImage : MonoBehaviour {
     }
 
     private string GetPrefabPath() {
-        GemToGoldBoosterEnum currentBooster = Singleton<GemToGoldBoosterRunner>.Instance.CurrentBooster.Value;
-        return "UI/GemBoosterProfiles/GemBooster." + currentBooster;
+        return "UI/GemBoosterProfiles/GemBooster." + Singleton<GemToGoldBoosterRunner>.Instance.CurrentBooster.Value;
     }
 }
